@@ -1,0 +1,7 @@
+/// <summary>
+/// Receives a double click that PointClick hands on.
+/// </summary>
+public interface IDoubleClick
+{
+    void OnDoubleClick();
+}
