@@ -11,7 +11,7 @@ using UnityEngine.UI;
 /// <summary>
 /// The Unity player's part: loads the scene "game", runs the player loop on simulated time and
 /// feeds it the commands read from standard input or a file, one a line.
-/// Options: --language German, --platform Android, --prefs FILE, then an optional command file.
+/// Options: --language German, --platform Android, --prefs FILE, --seed N, then an optional command file.
 /// </summary>
 public static class Program
 {
@@ -26,6 +26,7 @@ public static class Program
             if (args[i] == "--language") Application.systemLanguage = Enum.Parse<SystemLanguage>(args[++i], true);
             else if (args[i] == "--platform") Application.platform = Enum.Parse<RuntimePlatform>(args[++i], true);
             else if (args[i] == "--prefs") PlayerPrefs.path = args[++i];
+            else if (args[i] == "--seed") UnityEngine.Random.InitState(int.Parse(args[++i]));
             else input = File.OpenText(args[i]);
         }
         Player.output = Console.Out;
@@ -168,7 +169,7 @@ public static class Program
         var ui = scene.ui;
         var cam = Camera.main;
         Console.WriteLine($"screen: {ui.navigationState}, level {scene.navigation.blockDataIndex + 1}, blocks removed {ui.blocks}, zoom {ui.zoomstufeUser:0.##}, field of view {cam.fieldOfView:0.##}, skybox {RenderSettings.skybox}");
-        foreach (var text in Player.Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<TextMeshProUGUI>()).Where(t => t != null && t.text != ""))
+        foreach (var text in Player.Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<TextMeshProUGUI>()).Where(t => t != null && t.text != "" && Shown(t.transform)))
             Console.WriteLine($"  {text.name}: {text.text}");
         if (!ui.home)
             Console.WriteLine($"preview: {ui.nextPreview.GetComponent<Image>().sprite} (size {ui.nextPreview.transform.localScale.x:0.##}), then {ui.nextNextPreview.GetComponent<Image>().sprite} (size {ui.nextNextPreview.transform.localScale.x:0.##})");
@@ -180,6 +181,8 @@ public static class Program
         foreach (var o in new[] { scene.flyToMe, scene.spinMe, scene.revMe, scene.reporter })
             Console.WriteLine($"{o.name}: {Where(cam, o)}");
     }
+
+    static bool Shown(Transform t) => t == null || t.localScale.x != 0 && Shown(t.parent);
 
     static string Where(Camera cam, GameObject o)
     {

@@ -17,7 +17,7 @@ public class CameraRigConfig
 
     public static CameraRigConfig LookAtMe(CamContext camContext, Transform camera)
     {
-        var self = new CameraRigConfig();
+        var self = new CameraRigConfig { parent = camContext.parent };
         // The camera is briefly moved under the target parent to read its position there, so the
         // orbit faces it.
         var saveParent = camera.parent;

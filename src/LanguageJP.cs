@@ -29,11 +29,11 @@ public class LanguageJP
 
 	public string preview_name_10 = "記念碑";
 
-	public string preview_name_11 = "高架橋";
+	public string preview_name_11 = "エッフェル塔";
 
 	public string preview_name_12 = "神社";
 
-	public string preview_name_13 = "エッフェル塔";
+	public string preview_name_13 = "高架橋";
 
 	public string preview_name_14 = "タイタニック";
 

@@ -90,8 +90,8 @@ public class NavigationManager : MonoBehaviour
       blockDatas[blockDataIndex].serializedRotations,
       blockDatas[blockDataIndex].materialMapping,
       blockDatas[blockDataIndex].previewSpriteSetIndex);
-    uiManager.CheckPlayButtonVisibility(blockDatas[blockDataIndex].trymode, blockDatas[blockDataIndex].minimumStars);
     RefreshPreview();
+    uiManager.CheckPlayButtonVisibility(blockDatas[blockDataIndex].trymode, blockDatas[blockDataIndex].minimumStars);
   }
 
 

@@ -32,6 +32,8 @@ public class PointClick : MonoBehaviour, IMouse
         click.started += OnClickStarted;
         click.canceled += OnClickCanceled;
         drag = actionMap.FindAction("Drag", true);
+        actionMap.FindAction("Back", true).started += OnBackStarted;
+        cameraRig = GetComponent<CameraRig>();
 
         angles = transform.localEulerAngles;
         mouse = Mouse.current;
@@ -45,9 +47,16 @@ public class PointClick : MonoBehaviour, IMouse
     public void OnClickStarted(InputAction.CallbackContext context)
     {
         startKlickPosition = Mouse.current.position.ReadValue();
+        RaycastHit hit;
+        Physics.Raycast(Camera.main.ScreenPointToRay(startKlickPosition), out hit);
+
+        if (mouse.clickCount.ReadValue() == 2 && hit.collider && hit.collider.GetComponent<IDoubleClick>() != null) {
+            hit.collider.GetComponent<IDoubleClick>().OnDoubleClick();
+        }
 
         if (mouse.clickCount.ReadValue() == 1) {
             currentDragger = this;
+            if (hit.collider && hit.collider.GetComponent<IMouse>() != null) currentDragger = hit.collider.GetComponent<IMouse>();
             currentDragger.OnMouseDown(context);
             drag.performed += currentDragger.OnMouseDrag;
             blockManager.Pressed();

@@ -327,6 +327,7 @@ public class UiManagerPreferences : MonoBehaviour
 
     public void SetLanguageJapanisch()
     {
+        PlayerPrefs.SetString("play-language-choice", "jp");
         // Every language setter follows one pattern. It moves the checkmark onto the chosen entry,
         // tints that label green and sets the other eight back to white. A new language needs its
         // own setter, plus a reset line in every existing setter.
@@ -355,6 +356,7 @@ public class UiManagerPreferences : MonoBehaviour
     }
     public void SetLanguageItalienisch()
     {
+        PlayerPrefs.SetString("play-language-choice", "it");
         // Same pattern as SetLanguageJapanisch, with Italian highlighted.
         checkMarkLanguage.transform.position = languageItalien.transform.position;
         this.languageItalien.GetComponent<TextMeshProUGUI>().color = new Color32(136, 255, 0, 255);
@@ -374,6 +376,7 @@ public class UiManagerPreferences : MonoBehaviour
 
     public void SetLanguageGerman()
     {
+        PlayerPrefs.SetString("play-language-choice", "de");
 
         // Same pattern as SetLanguageJapanisch, with German highlighted.
         checkMarkLanguage.transform.position = languageDeutsch.transform.position;
@@ -396,6 +399,7 @@ public class UiManagerPreferences : MonoBehaviour
 
     public void SetLanguageEnglish()
     {
+        PlayerPrefs.SetString("play-language-choice", "en");
         // Same pattern as SetLanguageJapanisch, with English highlighted; this is also the
         // fallback for unlisted device languages.
         checkMarkLanguage.transform.position = languageEnglish.transform.position;
@@ -418,6 +422,7 @@ public class UiManagerPreferences : MonoBehaviour
 
     public void SetLanguageSpanisch()
     {
+        PlayerPrefs.SetString("play-language-choice", "es");
         // Same pattern as SetLanguageJapanisch, with Spanish highlighted.
         checkMarkLanguage.transform.position = languageSpanisch.transform.position;
 
@@ -439,6 +444,7 @@ public class UiManagerPreferences : MonoBehaviour
 
     public void SetLanguageFranzoesisch()
     {
+        PlayerPrefs.SetString("play-language-choice", "fr");
         // Same pattern as SetLanguageJapanisch, with French highlighted.
         checkMarkLanguage.transform.position = languageFranzoesisch.transform.position;
 
@@ -460,6 +466,7 @@ public class UiManagerPreferences : MonoBehaviour
 
     public void SetLanguageDaenisch()
     {
+        PlayerPrefs.SetString("play-language-choice", "dk");
         // Same pattern as SetLanguageJapanisch, with Danish highlighted.
         checkMarkLanguage.transform.position = languageDaenisch.transform.position;
 
@@ -481,6 +488,7 @@ public class UiManagerPreferences : MonoBehaviour
 
     public void SetLanguageNiederlaendisch()
     {
+        PlayerPrefs.SetString("play-language-choice", "nl");
         // Same pattern as SetLanguageJapanisch, with Dutch highlighted.
         checkMarkLanguage.transform.position = languageNiederlaendisch.transform.position;
 
@@ -502,6 +510,7 @@ public class UiManagerPreferences : MonoBehaviour
 
     public void SetLanguagePortugal()
     {
+        PlayerPrefs.SetString("play-language-choice", "pt");
         // Same pattern as SetLanguageJapanisch, with Portuguese highlighted.
         checkMarkLanguage.transform.position = languagePortugal.transform.position;
 

@@ -168,7 +168,9 @@ namespace UnityEngine
 
     public static class Random
     {
-        static readonly System.Random random = new System.Random();
+        static System.Random random = new System.Random();
+
+        public static void InitState(int seed) => random = new System.Random(seed);
 
         /// <summary>The upper bound is excluded; Range(0, 0) gives 0.</summary>
         public static int Range(int minInclusive, int maxExclusive) =>
