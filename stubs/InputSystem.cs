@@ -177,6 +177,7 @@ namespace UnityEngine.InputSystem
                 {
                     phase = InputActionPhase.Started;
                     started?.Invoke(context);
+                    if (!enabled) return;
                 }
                 phase = InputActionPhase.Performed;
                 performed?.Invoke(context);
