@@ -54,8 +54,8 @@ public static class Program
 
     public static void Run(string line)
     {
-        string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-        if (w.Length == 0 || w[0].StartsWith("#")) return;
+        string[] w = line.Split('#')[0].Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        if (w.Length == 0) return;
         GameScene scene = GameScene.Current;
         float F(int i) => float.Parse(w[i], CultureInfo.InvariantCulture);
         Vector2 At(int i) => w.Length > i + 1 ? new Vector2(F(i), F(i + 1)) : mouse.position.ReadValue();
