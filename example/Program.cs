@@ -168,7 +168,7 @@ public static class Program
     {
         var ui = scene.ui;
         var cam = Camera.main;
-        Console.WriteLine($"screen: {ui.navigationState}, level {scene.navigation.blockDataIndex + 1}, blocks removed {ui.blocks}, zoom {ui.zoomstufeUser:0.##}, field of view {cam.fieldOfView:0.##}, skybox {RenderSettings.skybox}");
+        Console.WriteLine($"screen: {ui.navigationState}, level {scene.navigation.blockDataIndex + 1}, blocks removed {ui.blocks}, zoom {ui.zoomstufeUser:0.##}, field of view {cam.fieldOfView:0.##}, skybox {RenderSettings.skybox} turned {RenderSettings.skybox.GetFloat("_Rotation"):0.#}");
         foreach (var text in Player.Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<TextMeshProUGUI>()).Where(t => t != null && t.text != "" && Shown(t.transform)))
             Console.WriteLine($"  {text.name}: {text.text}");
         if (!ui.home)

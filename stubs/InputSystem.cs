@@ -125,9 +125,9 @@ namespace UnityEngine.InputSystem
         }
     }
 
-    public enum InputActionType { Value, Button, PassThrough }
+    public enum InputActionType { Value, Button }
 
-    public enum InputActionPhase { Waiting, Started, Performed, Canceled }
+    enum InputActionPhase { Waiting, Started, Performed }
 
     public class InputAction
     {
@@ -137,7 +137,7 @@ namespace UnityEngine.InputSystem
         public InputActionType type;
         readonly string binding;
         internal InputControl activeControl;
-        public InputActionPhase phase { get; private set; }
+        InputActionPhase phase;
 
         public event Action<CallbackContext> started, performed, canceled;
 
@@ -308,10 +308,7 @@ namespace UnityEngine.InputSystem
 
 namespace UnityEngine.InputSystem.Controls
 {
-    public class ButtonControl : InputControl<float>
-    {
-        public bool isPressed => ReadValue() >= 0.5f;
-    }
+    public class ButtonControl : InputControl<float> { }
 
     public class IntegerControl : InputControl<int> { }
 

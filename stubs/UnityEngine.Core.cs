@@ -119,8 +119,6 @@ namespace UnityEngine
             Player.objects.Add(this);
         }
 
-        public GameObject() : this("New Game Object") { }
-
         internal Component Attach(Component c, bool activate)
         {
             c.gameObject = this;
@@ -172,8 +170,6 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
         public override string name { get => gameObject.name; set => gameObject.name = value; }
-        public string tag => gameObject.tag;
-        public bool CompareTag(string tag) => gameObject.CompareTag(tag);
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         public T[] GetComponents<T>() => gameObject.GetComponents<T>();
     }
@@ -410,7 +406,7 @@ namespace UnityEngine
         }
 
         /// <summary>Calls a message method by name, whatever its access, as Unity does; a method without parameters also takes a message with one.</summary>
-        public static void Send(Component c, string method, params object[] args)
+        internal static void Send(Component c, string method, params object[] args)
         {
             MethodInfo m = null;
             for (var type = c.GetType(); m == null && type != null; type = type.BaseType)

@@ -17,8 +17,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Collider collider;
-        public Vector3 point;
-        public float distance;
     }
 
     public class Collider : Component { }
@@ -39,12 +37,11 @@ namespace UnityEngine
     public class Collision
     {
         public Rigidbody rigidbody;
-        public GameObject gameObject;
 
         /// <summary>The host reports that obj touches other: OnCollisionEnter goes to obj's components.</summary>
         public static void Report(GameObject obj, GameObject other)
         {
-            var collision = new Collision { rigidbody = other.GetComponent<Rigidbody>(), gameObject = other };
+            var collision = new Collision { rigidbody = other.GetComponent<Rigidbody>() };
             foreach (var c in obj.components.ToList()) Player.Send(c, "OnCollisionEnter", collision);
         }
     }
@@ -98,7 +95,7 @@ namespace UnityEngine
                 if (!miss && near < best)
                 {
                     best = near;
-                    hit = new RaycastHit { collider = box, distance = near, point = ray.origin + ray.direction * near };
+                    hit = new RaycastHit { collider = box };
                 }
             }
             return hit.collider != null;

@@ -67,9 +67,11 @@ public class RoundTests : GameTest
     public void RemovingTheLastBlockEndsOnTheCelebrationScreen()
     {
         Run();
+        Do("pad connect");
         StartRound();
         for (int i = 0; i < 7; i++) RemovePreviewed();
         Assert.Equal("wahnsinn", ui.navigationState);
+        Assert.Same(scene.buttons["HOME"], scene.gamePad.currentButtonNavigation);
         Assert.Equal(1, ui.totalerWahnsinnTimeline.played);
         Assert.Equal(0, ui.gameOverTimeline.played);
         Assert.Equal(7, PlayerPrefs.GetInt("recordSteine_level_15"));
@@ -96,6 +98,10 @@ public class RoundTests : GameTest
         Assert.Equal("*", ui.sterneProRunde.text);
         Assert.Equal("1", ui.collectedStarsText.text);
         Assert.All(blockManager.blocks, b => Assert.True(b.GetComponent<Rigidbody>().isKinematic));
+
+        var previewed = Blocks(id => id == blockManager.currentSpriteIndex).First(Visible);
+        Do("tap " + At(previewed));
+        Assert.True(previewed.activeSelf);
     }
 
     [Fact]
