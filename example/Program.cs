@@ -57,7 +57,7 @@ public static class Program
         string[] w = line.Split('#')[0].Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (w.Length == 0) return;
         GameScene scene = GameScene.Current;
-        float F(int i) => float.Parse(w[i], CultureInfo.InvariantCulture);
+        float F(int i) => Number(w[i]);
         Vector2 At(int i) => w.Length > i + 1 ? new Vector2(F(i), F(i + 1)) : mouse.position.ReadValue();
         switch (w[0])
         {
@@ -120,6 +120,8 @@ public static class Program
         Player.Frame();
     }
 
+    static float Number(string s) => float.Parse(s, CultureInfo.InvariantCulture);
+
     static void Press(GameScene scene, string name)
     {
         if (!scene.clicks.TryGetValue(name, out var click)) throw new ArgumentException("no button " + name + "; buttons: " + string.Join(" ", scene.clicks.Keys));
@@ -158,8 +160,8 @@ public static class Program
             : w[1] == "right" ? pad.dpad.right : w[1] == "south" ? pad.buttonSouth : null;
         if (press != null) { press.Set(1f); press.Set(0f); }
         else if (w[1] == "disconnect") InputSystem.RemoveDevice(pad);
-        else if (w[1] == "stick") pad.leftStick.Set(new Vector2(float.Parse(w[2], CultureInfo.InvariantCulture), float.Parse(w[3], CultureInfo.InvariantCulture)));
-        else if (w[1] == "rstick") pad.rightStick.Set(new Vector2(float.Parse(w[2], CultureInfo.InvariantCulture), float.Parse(w[3], CultureInfo.InvariantCulture)));
+        else if (w[1] == "stick") pad.leftStick.Set(new Vector2(Number(w[2]), Number(w[3])));
+        else if (w[1] == "rstick") pad.rightStick.Set(new Vector2(Number(w[2]), Number(w[3])));
         else throw new ArgumentException("unknown pad command: " + w[1]);
     }
 

@@ -68,10 +68,17 @@ namespace UnityEngine
 
         static void CopyFields(Component from, Component to, Dictionary<object, object> map)
         {
-            for (var type = from.GetType(); type != typeof(Component); type = type.BaseType)
+            foreach (var f in SerializedFields(from))
+                f.SetValue(to, MapValue(f.GetValue(from), map));
+        }
+
+        /// <summary>The fields Unity serializes: public or [SerializeField], declared below Component.</summary>
+        internal static IEnumerable<FieldInfo> SerializedFields(Component c)
+        {
+            for (var type = c.GetType(); type != typeof(Component); type = type.BaseType)
                 foreach (var f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     if (f.IsPublic || f.IsDefined(typeof(SerializeField)))
-                        f.SetValue(to, MapValue(f.GetValue(from), map));
+                        yield return f;
         }
 
         static object MapValue(object value, Dictionary<object, object> map)
@@ -131,11 +138,9 @@ namespace UnityEngine
             }
             components.Add(c);
             // Unity gives a new component's serialized lists an empty list.
-            for (var type = c.GetType(); type != typeof(Component); type = type.BaseType)
-                foreach (var f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && f.FieldType.IsGenericType
-                        && f.FieldType.GetGenericTypeDefinition() == typeof(List<>) && f.GetValue(c) == null)
-                        f.SetValue(c, Activator.CreateInstance(f.FieldType));
+            foreach (var f in SerializedFields(c))
+                if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>) && f.GetValue(c) == null)
+                    f.SetValue(c, Activator.CreateInstance(f.FieldType));
             if (activate) Player.Activate(c);
             return c;
         }

@@ -8,12 +8,6 @@ using Xunit;
 /// <summary>Jobs 13 and 14: the camera rig's flights, and objects turned by a mouse drag.</summary>
 public class CameraTests : GameTest
 {
-    static string Moved(GameObject o, float dx, float dy)
-    {
-        Vector3 p = Camera.main.WorldToScreenPoint(o.transform.position);
-        return string.Format(CultureInfo.InvariantCulture, "{0:0} {1:0}", p.x + dx, p.y + dy);
-    }
-
     [Fact]
     public void ADoubleClickFliesTheRigInBackFliesItOutAndThenBounces()
     {
@@ -47,13 +41,13 @@ public class CameraTests : GameTest
     {
         Run();
         StartRound();
-        Do("mouse down " + At(scene.spinMe), "mouse move " + Moved(scene.spinMe, 40, 0));
+        Do("mouse down " + At(scene.spinMe), "mouse move " + At(scene.spinMe, 40, 0));
         Assert.Equal(10, blockManager.cameraRotation.speed);
         Do("mouse up");
         Assert.Equal(320, scene.spinMe.transform.localEulerAngles.y, 1);
 
-        Do("mouse down " + At(scene.revMe), "mouse move " + Moved(scene.revMe, 0, 40), "wait 0.1",
-           "mouse move " + Moved(scene.revMe, 0, 60), "wait 0.1", "mouse up");
+        Do("mouse down " + At(scene.revMe), "mouse move " + At(scene.revMe, 0, 40), "wait 0.1",
+           "mouse move " + At(scene.revMe, 0, 60), "wait 0.1", "mouse up");
         Assert.Equal(300, scene.revMe.transform.localEulerAngles.x, 1);
         var volumes = Regex.Matches(log.ToString(), @"clink at volume ([\d.]+)").Select(m => float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture)).ToList();
         Assert.Equal(3, volumes.Count);

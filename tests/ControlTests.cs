@@ -6,12 +6,6 @@ using Xunit;
 /// <summary>Jobs 3, 7 and 12: taps and drags by touch and mouse, rotate and zoom, the gamepad.</summary>
 public class ControlTests : GameTest
 {
-    static string Moved(string at, float dx, float dy)
-    {
-        var p = at.Split(' ');
-        return string.Format(CultureInfo.InvariantCulture, "{0} {1}", float.Parse(p[0]) + dx, float.Parse(p[1]) + dy);
-    }
-
     Color Tint(string button) => scene.buttons[button].GetComponent<Image>().color;
 
     [Fact]
@@ -20,16 +14,16 @@ public class ControlTests : GameTest
         Run();
         StartRound();
         var block = Previewed();
-        Do("touch down " + At(block), "touch move " + Moved(At(block), 30, 0));
+        Do("touch down " + At(block), "touch move " + At(block, 30, 0));
         Assert.Equal(15, blockManager.cameraRotation.speed);
-        Do("touch up " + Moved(At(block), 30, 0));
+        Do("touch up " + At(block, 30, 0));
         Assert.True(block.activeSelf);
         Assert.Equal(0, blockManager.cameraRotation.speed);
 
         block = Previewed();
-        Do("touch down " + At(block), "touch move " + Moved(At(block), 15, 0));
+        Do("touch down " + At(block), "touch move " + At(block, 15, 0));
         Assert.Equal(0, blockManager.cameraRotation.speed);
-        Do("touch up " + Moved(At(block), 15, 0));
+        Do("touch up " + At(block, 15, 0));
         Assert.False(block.activeSelf);
     }
 
@@ -39,7 +33,7 @@ public class ControlTests : GameTest
         Run();
         StartRound();
         var block = Previewed();
-        Do("mouse down " + At(block), "mouse move " + Moved(At(block), 2, 0), "mouse up");
+        Do("mouse down " + At(block), "mouse move " + At(block, 2, 0), "mouse up");
         Assert.True(block.activeSelf);
         Do("click " + At(block));
         Assert.False(block.activeSelf);

@@ -44,10 +44,11 @@ public abstract class GameTest : IDisposable
         foreach (var command in commands) Program.Run(command);
     }
 
-    protected static string At(GameObject o)
+    /// <summary>The object's screen position, moved by dx and dy pixels, as the commands take it.</summary>
+    protected static string At(GameObject o, float dx = 0, float dy = 0)
     {
         Vector3 p = Camera.main.WorldToScreenPoint(o.transform.position);
-        return string.Format(CultureInfo.InvariantCulture, "{0:0} {1:0}", p.x, p.y);
+        return string.Format(CultureInfo.InvariantCulture, "{0:0} {1:0}", p.x + dx, p.y + dy);
     }
 
     protected static bool Visible(GameObject o)
