@@ -58,10 +58,12 @@ public class UiManagerPreferences : MonoBehaviour
         // options as on. On that run the checkmarks keep whatever state the scene gives them.
         if (PlayerPrefs.GetInt("ersterRunPrefsDone") == 1)
         {
-            // Only the checkmarks are synced here; any nonzero stored value shows as checked.
+            // Only the checkmarks and the graphics holder are synced here; any nonzero stored value
+            // shows as checked.
             if (PlayerPrefs.GetInt("postprocessing-by-user") == 0)
             {
                 checkMarkGrafik.SetActive(false);
+                volumevolumeHolder.SetActive(false);
             }
 
             else
@@ -276,8 +278,6 @@ public class UiManagerPreferences : MonoBehaviour
             SoundTrackOff();
 
         }
-
-        soundManagerWoodenBlocks.PlayFXSoundUiTap();
 
     }
 

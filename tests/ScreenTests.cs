@@ -62,6 +62,7 @@ public class ScreenTests : GameTest
 
         Run();
         Assert.False(scene.preferences.checkMarkGrafik.activeSelf);
+        Assert.False(scene.preferences.volumevolumeHolder.activeSelf);
         Assert.False(scene.preferences.checkMarkSoundtrack.activeSelf);
         Assert.False(scene.preferences.checkMarkFxSounds.activeSelf);
         Assert.False(Soundtrack.isPlaying);
