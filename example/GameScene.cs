@@ -19,6 +19,7 @@ using UnityEngine.UI;
 public class GameScene
 {
     public static GameScene Current;
+    static InputActionMap mouseMap;
 
     public BlockManager blockManager;
     public UiManagerWoodenBlocks ui;
@@ -74,10 +75,14 @@ public class GameScene
         var cam = pov.AddComponent<Camera>();
         var cameraRotation = orbit.AddComponent<Rotation>();
         cameraRotation.speed = 10;
-        var mouseMap = new InputActionMap("Mouse");
-        mouseMap.AddAction("Click", InputActionType.Button, "<Mouse>/leftButton");
-        mouseMap.AddAction("Drag", InputActionType.Value, "<Mouse>/delta");
-        mouseMap.AddAction("Back", InputActionType.Button, "<Mouse>/rightButton");
+        // The mouse actions are a project asset, shared by every load of the scene.
+        if (mouseMap == null)
+        {
+            mouseMap = new InputActionMap("Mouse");
+            mouseMap.AddAction("Click", InputActionType.Button, "<Mouse>/leftButton");
+            mouseMap.AddAction("Drag", InputActionType.Value, "<Mouse>/delta");
+            mouseMap.AddAction("Back", InputActionType.Button, "<Mouse>/rightButton");
+        }
         var rigInput = rig.AddComponent<PlayerInput>();
         rigInput.notificationBehavior = PlayerNotifications.InvokeCSharpEvents;
         rigInput.currentActionMap = mouseMap;

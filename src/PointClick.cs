@@ -44,6 +44,14 @@ public class PointClick : MonoBehaviour, IMouse
         LoLimitY = -60f;
     }
 
+    void OnDestroy()
+    {
+        var actionMap = playerInput.currentActionMap;
+        actionMap.FindAction("Click", true).started -= OnClickStarted;
+        actionMap.FindAction("Click", true).canceled -= OnClickCanceled;
+        actionMap.FindAction("Back", true).started -= OnBackStarted;
+    }
+
     public void OnClickStarted(InputAction.CallbackContext context)
     {
         startKlickPosition = Mouse.current.position.ReadValue();

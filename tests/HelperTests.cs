@@ -65,5 +65,7 @@ public class HelperTests : GameTest
         Do("key a", "wait 0.1");
         Assert.NotSame(before, scene);
         Assert.Contains("[scene] game", log.ToString());
+        Do("mouse down " + At(scene.spinMe), "mouse move " + At(scene.spinMe, 40, 0), "mouse up");
+        Assert.Equal(320, scene.spinMe.transform.localEulerAngles.y, 1);
     }
 }
