@@ -9,9 +9,8 @@ public class SoundManagerHome : MonoBehaviour
     void Start()
     {
         sounds = GetComponents<AudioSource>();
-        // PlayerPrefs.GetInt returns 0 for a missing key, so a device with no stored value starts
-        // muted.
-        if (PlayerPrefs.GetInt("soundToggle") == 0)
+        // A device with no stored value starts with sound on.
+        if (PlayerPrefs.GetInt("soundToggle", 1) == 0)
         {
             MuteSounds();
         }
