@@ -32,6 +32,11 @@ public class InputManagerTouchscreen : MonoBehaviour
         touchControls.Disable();
     }
 
+    private void OnDestroy()
+    {
+        touchControls.Dispose();
+    }
+
     private void Start()
     {
 

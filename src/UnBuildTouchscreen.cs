@@ -4,7 +4,7 @@ using UnityEngine.InputSystem;
 /// The wrapper of the UnBuildTouchscreen input actions: one Touch map with the primary touch's
 /// press, position and delta.
 /// </summary>
-public class UnBuildTouchscreen
+public class UnBuildTouchscreen : System.IDisposable
 {
     public InputActionMap asset = new InputActionMap("Touch");
     public TouchActions Touch;
@@ -24,6 +24,11 @@ public class UnBuildTouchscreen
     public void Disable()
     {
         asset.Disable();
+    }
+
+    public void Dispose()
+    {
+        asset.Dispose();
     }
 
     public struct TouchActions

@@ -206,7 +206,7 @@ namespace UnityEngine.InputSystem
         }
     }
 
-    public class InputActionMap
+    public class InputActionMap : IDisposable
     {
         public string name;
         internal readonly List<InputAction> actions = new List<InputAction>();
@@ -222,6 +222,9 @@ namespace UnityEngine.InputSystem
 
         public void Enable() => actions.ForEach(a => a.Enable());
         public void Disable() => actions.ForEach(a => a.Disable());
+
+        /// <summary>Releases the map's bound state, disabling its actions.</summary>
+        public void Dispose() => Disable();
     }
 
     public static class InputActionSetupExtensions
