@@ -47,8 +47,9 @@ public class PointClick : MonoBehaviour, IMouse
     void OnDestroy()
     {
         var actionMap = playerInput.currentActionMap;
-        actionMap.FindAction("Click", true).started -= OnClickStarted;
-        actionMap.FindAction("Click", true).canceled -= OnClickCanceled;
+        var click = actionMap.FindAction("Click", true);
+        click.started -= OnClickStarted;
+        click.canceled -= OnClickCanceled;
         actionMap.FindAction("Back", true).started -= OnBackStarted;
     }
 
