@@ -113,15 +113,15 @@ public class CameraRig: MonoBehaviour
     {
         float t = 0;
         var localPosition = pov.localPosition;
-        Vector3 newLocalPostiion = localPosition;
+        Vector3 newLocalPosition = localPosition;
         float z0 = localPosition.z;
         while (t < 1) {
             // The POV ends at z0 plus bounceCurve(1), so the curve must end at 0 to settle back.
             yield return null;
             t += Time.deltaTime / bounceTime;
             t = t > 1 ? 1 : t;
-            newLocalPostiion.z = z0 + bounceCurve.Evaluate(t);
-            pov.localPosition = newLocalPostiion;
+            newLocalPosition.z = z0 + bounceCurve.Evaluate(t);
+            pov.localPosition = newLocalPosition;
         }
         pointClick.ActivateInput();
     }

@@ -46,7 +46,7 @@ public class InputManagerTouchscreen : MonoBehaviour
          touchControls.Touch.TouchPress.started += ctx => StartTouch(ctx);
          touchControls.Touch.TouchPress.canceled += ctx => EndTouch(ctx);
 
-         touchControls.Touch.RotateZoom.performed += ctx => PerformeRotateZoom(ctx);
+         touchControls.Touch.RotateZoom.performed += ctx => PerformRotateZoom(ctx);
 
 
        
@@ -76,7 +76,7 @@ public class InputManagerTouchscreen : MonoBehaviour
 
     }
 
-    private void PerformeRotateZoom(InputAction.CallbackContext context)
+    private void PerformRotateZoom(InputAction.CallbackContext context)
     {
         Vector2 values = sensitivity * touchControls.Touch.RotateZoom.ReadValue<Vector2>();
 

@@ -64,7 +64,7 @@ public class NavigationManager : MonoBehaviour
 
     breadcrump.text = crumbs;
 
-    previewTemplate1.SetCOntent(blockDatas[blockDataIndex].name,
+    previewTemplate1.SetContent(blockDatas[blockDataIndex].name,
       blockDatas[blockDataIndex].maxSteine,
       blockDatas[blockDataIndex].recordSteine,
       blockDatas[blockDataIndex].trymode,
@@ -122,7 +122,7 @@ public class NavigationManager : MonoBehaviour
       blockDatas[h].name = languageManager.preview_names[h];
     }
 
-    aktiverPreview.SetCOntent(blockDatas[blockDataIndex].name,
+    aktiverPreview.SetContent(blockDatas[blockDataIndex].name,
       blockDatas[blockDataIndex].maxSteine,
       blockDatas[blockDataIndex].recordSteine,
       blockDatas[blockDataIndex].trymode,
@@ -147,7 +147,7 @@ public class NavigationManager : MonoBehaviour
     RefreshData();
     if (!fromAuswertung)
     {
-      aktiverPreview.SetCOntent(blockDatas[blockDataIndex].name,
+      aktiverPreview.SetContent(blockDatas[blockDataIndex].name,
       blockDatas[blockDataIndex].maxSteine,
       blockDatas[blockDataIndex].recordSteine,
       blockDatas[blockDataIndex].trymode,
@@ -163,9 +163,9 @@ public class NavigationManager : MonoBehaviour
     int totalStars = 0;
     for (int i = 0; i < blockDatas.Count; i++)
     {
-      int actula = blockDatas[i].recordSteine;
+      int actual = blockDatas[i].recordSteine;
       int full = blockDatas[i].maxSteine;
-      if (actula > 0 && full > 0)
+      if (actual > 0 && full > 0)
       {
         // full / 6 is integer division before rounding, so thresholds are whole sixths: full = 40
         // gives 6, 12 and 18 blocks for one, two and three stars. Below 6 blocks every threshold
@@ -173,13 +173,13 @@ public class NavigationManager : MonoBehaviour
         int stars1 = Mathf.RoundToInt(full / 6);
         int stars2 = Mathf.RoundToInt(full / 6) * 2;
         int stars3 = Mathf.RoundToInt(full / 6) * 3;
-        if (actula >= stars1)
+        if (actual >= stars1)
         {
           totalStars++;
-          if (actula >= stars2)
+          if (actual >= stars2)
           {
             totalStars++;
-            if (actula >= stars3)
+            if (actual >= stars3)
             {
               totalStars++;
             }
@@ -224,7 +224,7 @@ public class NavigationManager : MonoBehaviour
 
     // The incoming card is filled before the animation so it slides in already showing the new
     // level.
-    zweiterPreview.SetCOntent(blockDatas[blockDataIndex].name,
+    zweiterPreview.SetContent(blockDatas[blockDataIndex].name,
     blockDatas[blockDataIndex].maxSteine,
     blockDatas[blockDataIndex].recordSteine,
     blockDatas[blockDataIndex].trymode,
@@ -298,7 +298,7 @@ public class NavigationManager : MonoBehaviour
     }
     breadcrump.text = crumbs;
 
-    zweiterPreview.SetCOntent(blockDatas[blockDataIndex].name,
+    zweiterPreview.SetContent(blockDatas[blockDataIndex].name,
     blockDatas[blockDataIndex].maxSteine,
     blockDatas[blockDataIndex].recordSteine,
     blockDatas[blockDataIndex].trymode,

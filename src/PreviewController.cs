@@ -35,7 +35,7 @@ public class PreviewController : MonoBehaviour
   /// trymode wins over star locking: a try-mode level shows only the notice, whatever stars were
   /// earned.
   /// </summary>
-  public void SetCOntent(string name, int maxBlocks, int recordBlocks, bool trymode, int minimumStars)
+  public void SetContent(string name, int maxBlocks, int recordBlocks, bool trymode, int minimumStars)
   {
     nameText.text = name;
 
