@@ -14,9 +14,6 @@ public class SoundManagerHome : MonoBehaviour
         {
             MuteSounds();
         }
-
-
-        int playSoundTrack = PlayerPrefs.GetInt("play-soundtrack");
     }
 
     // Update is called once per frame
@@ -53,13 +50,9 @@ public class SoundManagerHome : MonoBehaviour
 
     public void StartSoundTrack()
     {
-        int soundtrackPlay = PlayerPrefs.GetInt("play-soundtrack");
     }
 
     public void PlayFXSound()
     {
-
-        int fxSoundPlay = PlayerPrefs.GetInt("play-fx-sounds");
-
     }
 }

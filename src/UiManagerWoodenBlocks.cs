@@ -423,7 +423,6 @@ public class UiManagerWoodenBlocks : MonoBehaviour
     public void ResumeGame()
     {
         navigationState = "game";
-       int record = PlayerPrefs.GetInt("recordSteine_level_" + navigationManager.blockDataIndex.ToString()); //Rekordsystem
 
         playImage.sprite = pausefSprite;
 
