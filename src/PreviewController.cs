@@ -60,9 +60,9 @@ public class PreviewController : MonoBehaviour
         stern2.gameObject.SetActive(true);
         stern3.gameObject.SetActive(true);
         // All stars reset to white first so colours from a previously shown level don't linger.
-        stern1.color = new Color32(255, 255, 255, 255);
-        stern2.color = new Color32(255, 255, 255, 255);
-        stern3.color = new Color32(255, 255, 255, 255);
+        stern1.color = Color.white;
+        stern2.color = Color.white;
+        stern3.color = Color.white;
         // Thresholds use the currently selected level's maxSteine, not the maxBlocks argument, so
         // this is only correct when called for the selected level.
         if (Mathf.RoundToInt(navigationManager.blockDatas[navigationManager.blockDataIndex].maxSteine / 6) <= recordBlocks)

@@ -53,7 +53,7 @@ public class RevMe : MonoBehaviour, IMouse
         }
         else {
             // Degrees per step to rad/s at 50 steps a second: force 1 gives about 0.87 rad/s.
-            angularVelocityX = latestForce * Mathf.PI  * 50 / 180;
+            angularVelocityX = latestForce * Mathf.Deg2Rad * 50;
             // While held, rotate directly; once released, the drag speed becomes angular velocity.
             if (rb.isKinematic) {
                 transform.Rotate(latestForce, 0, 0);

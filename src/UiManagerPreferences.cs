@@ -337,14 +337,14 @@ public class UiManagerPreferences : MonoBehaviour
         // this line throws.
         this.languageJapan.GetComponent<TextMeshProUGUI>().color = new Color32(136, 255, 0, 255);
 
-        this.languageItalien.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageDeutsch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageEnglish.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageSpanisch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageFranzoesisch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageDaenisch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageNiederlaendisch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languagePortugal.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
+        this.languageItalien.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageDeutsch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageEnglish.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageSpanisch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageFranzoesisch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageDaenisch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageNiederlaendisch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languagePortugal.GetComponent<TextMeshProUGUI>().color = Color.white;
 
 
 
@@ -360,14 +360,14 @@ public class UiManagerPreferences : MonoBehaviour
         // Same pattern as SetLanguageJapanisch, with Italian highlighted.
         checkMarkLanguage.transform.position = languageItalien.transform.position;
         this.languageItalien.GetComponent<TextMeshProUGUI>().color = new Color32(136, 255, 0, 255);
-        this.languageDeutsch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageEnglish.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageJapan.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageSpanisch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageFranzoesisch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageDaenisch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageNiederlaendisch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languagePortugal.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
+        this.languageDeutsch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageEnglish.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageJapan.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageSpanisch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageFranzoesisch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageDaenisch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageNiederlaendisch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languagePortugal.GetComponent<TextMeshProUGUI>().color = Color.white;
 
         languageManager.SetLanguageIT();
         navigationManager.RefreshTexte();
@@ -381,14 +381,14 @@ public class UiManagerPreferences : MonoBehaviour
         // Same pattern as SetLanguageJapanisch, with German highlighted.
         checkMarkLanguage.transform.position = languageDeutsch.transform.position;
         this.languageDeutsch.GetComponent<TextMeshProUGUI>().color = new Color32(136, 255, 0, 255);
-        this.languageEnglish.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageJapan.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageSpanisch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageFranzoesisch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageDaenisch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageNiederlaendisch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languagePortugal.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageItalien.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
+        this.languageEnglish.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageJapan.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageSpanisch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageFranzoesisch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageDaenisch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageNiederlaendisch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languagePortugal.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageItalien.GetComponent<TextMeshProUGUI>().color = Color.white;
 
         languageManager.SetLanguageDE();
         navigationManager.RefreshTexte();
@@ -406,14 +406,14 @@ public class UiManagerPreferences : MonoBehaviour
 
         this.languageEnglish.GetComponent<TextMeshProUGUI>().color = new Color32(136, 255, 0, 255);
 
-        this.languageDeutsch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageJapan.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageSpanisch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageFranzoesisch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageDaenisch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageNiederlaendisch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languagePortugal.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageItalien.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
+        this.languageDeutsch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageJapan.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageSpanisch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageFranzoesisch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageDaenisch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageNiederlaendisch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languagePortugal.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageItalien.GetComponent<TextMeshProUGUI>().color = Color.white;
 
         languageManager.SetLanguageEN();
         navigationManager.RefreshTexte();
@@ -428,14 +428,14 @@ public class UiManagerPreferences : MonoBehaviour
 
         this.languageSpanisch.GetComponent<TextMeshProUGUI>().color = new Color32(136, 255, 0, 255);
 
-        this.languageEnglish.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageJapan.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageDeutsch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageFranzoesisch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageDaenisch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageNiederlaendisch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languagePortugal.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageItalien.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
+        this.languageEnglish.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageJapan.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageDeutsch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageFranzoesisch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageDaenisch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageNiederlaendisch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languagePortugal.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageItalien.GetComponent<TextMeshProUGUI>().color = Color.white;
 
         languageManager.SetLanguageES();
         navigationManager.RefreshTexte();
@@ -450,14 +450,14 @@ public class UiManagerPreferences : MonoBehaviour
 
         this.languageFranzoesisch.GetComponent<TextMeshProUGUI>().color = new Color32(136, 255, 0, 255);
 
-        this.languageEnglish.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageJapan.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageDeutsch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageSpanisch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageDaenisch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageNiederlaendisch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languagePortugal.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageItalien.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
+        this.languageEnglish.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageJapan.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageDeutsch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageSpanisch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageDaenisch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageNiederlaendisch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languagePortugal.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageItalien.GetComponent<TextMeshProUGUI>().color = Color.white;
 
         languageManager.SetLanguageFR();
         navigationManager.RefreshTexte();
@@ -472,14 +472,14 @@ public class UiManagerPreferences : MonoBehaviour
 
         this.languageDaenisch.GetComponent<TextMeshProUGUI>().color = new Color32(136, 255, 0, 255);
 
-        this.languageEnglish.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageJapan.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageDeutsch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageSpanisch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageFranzoesisch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageNiederlaendisch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languagePortugal.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageItalien.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
+        this.languageEnglish.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageJapan.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageDeutsch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageSpanisch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageFranzoesisch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageNiederlaendisch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languagePortugal.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageItalien.GetComponent<TextMeshProUGUI>().color = Color.white;
 
         languageManager.SetLanguageDK();
         navigationManager.RefreshTexte();
@@ -494,14 +494,14 @@ public class UiManagerPreferences : MonoBehaviour
 
         this.languageNiederlaendisch.GetComponent<TextMeshProUGUI>().color = new Color32(136, 255, 0, 255);
 
-        this.languageEnglish.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageJapan.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageDeutsch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageSpanisch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageFranzoesisch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageDaenisch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languagePortugal.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageItalien.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
+        this.languageEnglish.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageJapan.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageDeutsch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageSpanisch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageFranzoesisch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageDaenisch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languagePortugal.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageItalien.GetComponent<TextMeshProUGUI>().color = Color.white;
 
         languageManager.SetLanguageNL();
         navigationManager.RefreshTexte();
@@ -516,14 +516,14 @@ public class UiManagerPreferences : MonoBehaviour
 
         this.languagePortugal.GetComponent<TextMeshProUGUI>().color = new Color32(136, 255, 0, 255);
 
-        this.languageEnglish.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageJapan.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageDeutsch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageSpanisch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageFranzoesisch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageDaenisch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageNiederlaendisch.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
-        this.languageItalien.GetComponent<TextMeshProUGUI>().color = new Color32(255, 255, 255, 255);
+        this.languageEnglish.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageJapan.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageDeutsch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageSpanisch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageFranzoesisch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageDaenisch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageNiederlaendisch.GetComponent<TextMeshProUGUI>().color = Color.white;
+        this.languageItalien.GetComponent<TextMeshProUGUI>().color = Color.white;
 
         languageManager.SetLanguagePT();
         navigationManager.RefreshTexte();
