@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 1: the level browser.</summary>
+/// <summary>The level browser.</summary>
 public class BrowseTests : GameTest
 {
     [Fact]

@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.InputSystem;
 using Xunit;
 
-/// <summary>Jobs 13 and 14: the camera rig's flights, and objects turned by a mouse drag.</summary>
+/// <summary>The camera rig's flights, and objects turned by a mouse drag.</summary>
 public class CameraTests : GameTest
 {
     [Fact]

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 3, 7 and 12: taps and drags by touch and mouse, rotate and zoom, the gamepad.</summary>
+/// <summary>Taps and drags by touch and mouse, rotate and zoom, the gamepad.</summary>
 public class ControlTests : GameTest
 {
     Color Tint(string button) => scene.buttons[button].GetComponent<Image>().color;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 15 to 18: skybox, effects, level capture and the small helpers.</summary>
+/// <summary>Skybox, effects, level capture and the small helpers.</summary>
 public class HelperTests : GameTest
 {
     [Fact]

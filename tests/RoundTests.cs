@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 2 to 6: a round from PLAY to game over, the joker, pause, replay and home.</summary>
+/// <summary>A round from PLAY to game over, the joker, pause, replay and home.</summary>
 public class RoundTests : GameTest
 {
     string Sprite(GameObject preview) => preview.GetComponent<Image>().sprite.name;
@@ -152,7 +152,7 @@ public class RoundTests : GameTest
 
         foreach (var (removed, stars) in new[] { (1, ""), (2, "*"), (4, "**"), (6, "***") })
         {
-            while (ui.blocks < removed) { int before = ui.blocks; RemovePreviewed(); Assert.True(ui.blocks == before + 1, "tap missed at " + ui.blocks + " " + log.ToString().Substring(System.Math.Max(0, log.ToString().Length - 3000))); }
+            while (ui.blocks < removed) { int before = ui.blocks; RemovePreviewed(); Assert.Equal(before + 1, ui.blocks); }
             FallOne();
             Assert.Equal(stars, ui.sterneProRunde.text);
             Do("press replay", "wait 1.1");

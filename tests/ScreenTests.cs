@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 8 to 11: the help screen, sound, preferences and languages.</summary>
+/// <summary>The help screen, sound, preferences and languages.</summary>
 public class ScreenTests : GameTest
 {
     AudioSource Soundtrack => scene.sound.GetComponents<AudioSource>()[0];
